@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class CreditsMenuActions : MonoBehaviour
+{
+	public void LoadHome()
+	{
+		Application.LoadLevel("Main");
+	}
+}
