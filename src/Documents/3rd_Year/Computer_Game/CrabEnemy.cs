@@ -37,7 +37,7 @@ public class CrabEnemy : Enemy
 			if (RowOffset >= RowSeparation)
 			{
 				CurrentDirection = NewPosition.x < 0.0f ? Vector2.right : Vector2.left;
-				NewPosition.y -= RowOffset - RowSeparation;
+				NewPosition.y += RowOffset - RowSeparation;
 				RowOffset = 0.0f;
 			}
 		}
