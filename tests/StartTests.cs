@@ -13,7 +13,7 @@ public class StartTests
 		Level.Open("GameOver");
 		Assert.StartsWith("Main |", Game.Play("LoadHome"));
 		Level.Open("Pritavik3");
-		Game.Play("LoadGameplay");
+		Game.Play("1");
 		Level.Get<PlayerHealth>("Player").CurrentHealth = 1.0f;
 		Assert.StartsWith("GameOver |", Game.Play("60"));
 		Assert.StartsWith("Pritavik3 | Score: 0 | health bar 600 |", Game.Play("Replay 2"));
