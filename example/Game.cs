@@ -27,10 +27,10 @@ public static class Game
 	public static string Play(string line)
 	{
 		int frames = 1;
+		MonoBehaviour menu = Menu();
 		foreach (string word in line.Split(' ', StringSplitOptions.RemoveEmptyEntries))
 		{
 			string[] axis = word.Split('=');
-			MonoBehaviour menu = Menu();
 			if (int.TryParse(word, out int count))
 			{
 				frames = count;
