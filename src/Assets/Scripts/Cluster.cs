@@ -41,7 +41,7 @@ public abstract class Cluster : MonoBehaviour
 	{
 		if (ClusterIsActive && SpawnIntervalCounter >= SpawnInterval)
 		{
-			directionAngle += 0.0174532924f * gameObject.transform.rotation.eulerAngles.z; // Degrees to Radians.
+			directionAngle += Mathf.Deg2Rad * gameObject.transform.rotation.eulerAngles.z; // Degrees to Radians.
 
 			GameObject GameController = GameObject.FindGameObjectWithTag("GameController");
 			ProjectilePool ProjPool = GameController.GetComponent<ProjectilePool>();
