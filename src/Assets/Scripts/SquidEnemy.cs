@@ -18,7 +18,7 @@ public class SquidEnemy : Enemy
 	private void Update()
 	{
 		float RotationAngle = (1.0f / OrbitPeriod) * Time.deltaTime * 2.0f * Mathf.PI * Mathf.Rad2Deg;
-		OrbitVector = (Vector2)(Quaternion.Euler(0.0f, 0.0f, RotationAngle) * OrbitVector);
+		OrbitVector = Quaternion.Euler(0.0f, 0.0f, RotationAngle) * OrbitVector;
 		gameObject.transform.localPosition = Pivot + OrbitVector;
 	}
 	protected override int GetDestructionScore()
