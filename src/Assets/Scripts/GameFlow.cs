@@ -22,7 +22,7 @@ public class GameFlow : MonoBehaviour
 	}
 
 	// Privates
-	private void LoadFromJSONFile()
+	private void InitFormationSpawnPositions()
 	{
 		FormationSpawnPositions = new List<Vector3>();
 		FormationSpawnPositions.Add(new Vector3(2.5f, 4.0f, 0.0f));
@@ -80,7 +80,7 @@ public class GameFlow : MonoBehaviour
 
 	void Start()
 	{
-		LoadFromJSONFile();
+		InitFormationSpawnPositions();
 		FormationsOnScreen = new List<Formation>();
 	}
 
